@@ -1,0 +1,6 @@
+using System.Windows;
+namespace MorseConfiguratorGUI;
+
+public partial class App : Application
+{
+}
