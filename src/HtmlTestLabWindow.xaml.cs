@@ -21,10 +21,12 @@ public partial class HtmlTestLabWindow : Window
         // Enable dev tools
         Web.CoreWebView2.Settings.AreDevToolsEnabled = true;
 
+        // Greet the page once it has loaded
+        Web.NavigationCompleted += (s, args) =>
+            Web.CoreWebView2.PostWebMessageAsString("HELLO_FROM_WPF");
+
         string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommandKeyLab.html");
         Web.Source = new Uri(path);
-
-        Web.CoreWebView2.PostWebMessageAsString("HELLO_FROM_WPF");
     }
 
     // Sends a Morse input and its state to the page
