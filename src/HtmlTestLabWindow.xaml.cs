@@ -1,8 +1,6 @@
 using System;
-using Microsoft.Web.WebView2.Wpf;
 using System.IO;
 using System.Windows;
-using Microsoft.Web.WebView2.Core;
 namespace MorseConfiguratorGUI;
 
 public partial class HtmlTestLabWindow : Window
